@@ -96,5 +96,22 @@ public class GameSaved
     public int level;
 
     //广告平台报警key：报警级别
-    public Dictionary<string, ADConfig> adConfigData;
+    public Dictionary<string, ADConfig> adConfigData = new Dictionary<string, ADConfig>
+    {
+        { ADPositionName.enterAccount, new ADConfig { isShow = true, SpaceTime = 3 } },
+        { ADPositionName.accountVideo, new ADConfig { isShow = true, SpaceTime = 3 } },
+    };
+}
+/// <summary>
+/// Whether an ad position shows, and after how many visits.
+/// </summary>
+public class ADConfig
+{
+    public bool isShow;
+    public int SpaceTime;
+}
+public class ADPositionName
+{
+    public const string enterAccount = "enterAccount";
+    public const string accountVideo = "accountVideo";
 }

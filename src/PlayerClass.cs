@@ -97,6 +97,19 @@ public class PlayerClass : MonoBehaviour
         }
         transform.position = new Vector3(x, y, 0);
     }
+    /// <summary>
+    /// Touching an obstacle kills the player only while tagged "Player"; DeadPlayer switches the tag
+    /// to "rePlayer" until invincibility ends, and rebirthPlayer enables this script again.
+    /// </summary>
+    void OnTriggerEnter(Collider other)
+    {
+        if (gameObject.tag == "Player")
+        {
+            StopPlayer();
+            enabled = false;
+            BattleClass._ins.DeadPlayer();
+        }
+    }
     //停止玩家
     public void StopPlayer()
     {
