@@ -73,7 +73,7 @@ namespace UnityEngine
 
         public Ray ScreenPointToRay(Vector3 pos)
         {
-            return new Ray(new Vector3(pos.x, pos.y, transform.position.z), new Vector3(0, 0, 1));
+            return new Ray(new Vector3(pos.x, pos.y, transform.position.z));
         }
 
         /// <summary>
@@ -85,15 +85,16 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>
+    /// A ray from the camera, always along world +z.
+    /// </summary>
     public struct Ray
     {
         public Vector3 origin;
-        public Vector3 direction;
 
-        public Ray(Vector3 origin, Vector3 direction)
+        public Ray(Vector3 origin)
         {
             this.origin = origin;
-            this.direction = direction;
         }
     }
 
