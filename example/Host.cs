@@ -193,7 +193,6 @@ public static class Host
         Make<roadPool>("roadPool", null);
         AudioSource background = Make<AudioSource>("musicBG", null);
         musicBG bgMusic = background.gameObject.AddComponent<musicBG>();
-        bgMusic.audioSource = background;
         bgMusic.bgMusic = new[] { Clip("bg0"), Clip("bg1"), Clip("bg2") };
         Make<Animator>("BgColor", null).gameObject.AddComponent<BgColor>();
         Make<ChildGameobjcet>("ChildGameobjcet", null);

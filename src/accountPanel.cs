@@ -253,6 +253,7 @@ public class accountPanel : MonoBehaviour
             if (startValue > BattleClass._ins.currentDistance)
             {
                 isStartcurrentDistance = false;
+                startValue = BattleClass._ins.currentDistance;
             }
             currentDistanceText.text = (int)startValue + "<size=40> cm</size>";
         }
@@ -305,12 +306,12 @@ public class accountPanel : MonoBehaviour
 
     /// <summary>
     /// Start values are not reset, so each counter continues from where it stopped toward the new
-    /// targets.
+    /// targets. The best counter runs again only for a run that set the best.
     /// </summary>
     public void RestartAccount()
     {
         isStartcurrentDistance = true;
-        isStartpersonalBest = true;
+        isStartpersonalBestMeth();
         isStartTotalDistance = true;
         isStartNewObstacleComplete = true;
     }

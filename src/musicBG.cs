@@ -23,6 +23,7 @@ public class musicBG : MonoBehaviour {
     // Use this for initialization
     void Start()
     {
+        audioSource = GetComponent<AudioSource>();
         if (fristInit)
         {
             // A first launch with no saved "musicSlider" value plays at 0.3.
@@ -34,7 +35,6 @@ public class musicBG : MonoBehaviour {
         {
             audioSource.volume = PlayerPrefs.GetFloat("musicSlider");
         }
-        audioSource = GetComponent<AudioSource>();
         // Integer Random.Range leaves out its upper bound, so index 0, 1 or 2 is picked; bgMusic
         // needs at least three clips.
         audioSource.clip = bgMusic[Random.Range(0 , 3)];

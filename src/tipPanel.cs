@@ -46,11 +46,9 @@ public class tipPanel : MonoBehaviour
         }
         if (sender == playVideo.gameObject)
         {
-            // The player is revived on tap, before the video reports back, and revived again on a
-            // reward.
+            // The player is revived only when the video reports a reward.
             RewardVideoAdmob._ins.ShowRewardAD(RewardVideoCallBack);
             UIManager._ins.HideUI(UIManager._ins.tipPanel);
-            BattleClass._ins.rebirthPlayer();
         }
     }
 

@@ -93,6 +93,8 @@ public class JobTests
         Start();
         GameObject player = BattleClass._ins.player;
         Run("hit", "wait 1.5", "click playVideo");
+        Assert.False(player.activeSelf);
+        Run("wait 1");
         Assert.True(player.activeSelf);
         Assert.True(player.GetComponent<PlayerClass>().enabled);
         Assert.Null(Find("tipPanel"));
@@ -140,6 +142,7 @@ public class JobTests
     public void ResultsVideoAddsTheRewardAndRunsTheCountersAgain()
     {
         Start();
+        PlayerPrefs.SetFloat("personalBest", 10);
         Run("down 0 -2", "wait 3", "up");
         ToResults();
         Run("wait 3", "click AvPlayButton");
@@ -151,6 +154,9 @@ public class JobTests
         Assert.True(accountPanel._ins.isStartNewObstacleComplete);
         Run("wait 3");
         Assert.Equal("40%", Find("newObstacleComplete").GetComponent<Text>().text);
+        // The run was not a new best, so the best is not counted again.
+        Assert.Equal("10<size=40> cm</size>", Find("personalBest").GetComponent<Text>().text);
+        Assert.Null(Find("newPersonalDistanceEffect"));
     }
 
     [Fact]
@@ -187,6 +193,7 @@ public class JobTests
         Run("click setting");
         Assert.Equal(0.8f, Find("musicSlider").GetComponent<Slider>().value);
         Assert.Equal("简体中文", Find("languageText").GetComponent<Text>().text);
+        Assert.Equal(0.8f, Find("musicBG").GetComponent<AudioSource>().volume);
     }
 
     [Fact]

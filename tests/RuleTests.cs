@@ -110,6 +110,7 @@ public class RuleTests
         Run("hit", "wait 1.5", "click playVideo", "wait 1.2");
         Assert.NotNull(Find("accountPanel"));
         Assert.False(Find("BgColor").GetComponent<Animator>().enabled);
+        Assert.False(BattleClass._ins.player.activeSelf);
     }
 
     [Fact]

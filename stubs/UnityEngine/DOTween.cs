@@ -1,4 +1,4 @@
-// Stand-in for DOTween (not the library): a fade of a Text's alpha over frame time.
+// Stand-in for DOTween (not the library): a fade of a Text's alpha over frame time, and its kill.
 using System;
 using System.Collections.Generic;
 using UnityEngine.UI;
@@ -36,16 +36,36 @@ namespace DG.Tweening
         {
             foreach (Tweener tween in tweens.ToArray())
             {
-                tween.elapsed += deltaTime;
-                float t = tween.duration <= 0 ? 1 : Math.Min(1, tween.elapsed / tween.duration);
-                tween.target.color = new UnityEngine.Color(tween.target.color.r, tween.target.color.g, tween.target.color.b, tween.from + (tween.to - tween.from) * t);
-                if (t >= 1)
+                tween.Step(deltaTime);
+            }
+        }
+
+        internal void Step(float deltaTime)
+        {
+            elapsed += deltaTime;
+            float t = duration <= 0 ? 1 : Math.Min(1, elapsed / duration);
+            target.color = new UnityEngine.Color(target.color.r, target.color.g, target.color.b, from + (to - from) * t);
+            if (t >= 1)
+            {
+                tweens.Remove(this);
+                if (onComplete != null)
                 {
-                    tweens.Remove(tween);
-                    if (tween.onComplete != null)
-                    {
-                        tween.onComplete();
-                    }
+                    onComplete();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Stops the target's fades; with complete, each jumps to its end and calls its OnComplete.
+        /// </summary>
+        internal static void Kill(Text target, bool complete)
+        {
+            foreach (Tweener tween in tweens.FindAll(tween => tween.target == target))
+            {
+                tweens.Remove(tween);
+                if (complete)
+                {
+                    tween.Step(float.PositiveInfinity);
                 }
             }
         }
@@ -56,6 +76,11 @@ namespace DG.Tweening
         public static Tweener DOFade(this Text target, float endValue, float duration)
         {
             return new Tweener(target, endValue, duration);
+        }
+
+        public static void DOKill(this Text target, bool complete = false)
+        {
+            Tweener.Kill(target, complete);
         }
     }
 }
