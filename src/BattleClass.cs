@@ -46,7 +46,7 @@ public class BattleClass : MonoBehaviour
     private int resListI;
     public List<string> res;
     private CustomData customData;
-    private LanguageData languageDate;
+    private LanguageData languageData;
     private GameObject followtheline;
     private GameObject avoidtheedges;
     private GameObject press;
@@ -148,11 +148,11 @@ public class BattleClass : MonoBehaviour
         }
     }
     public void initLanguage() {
-        languageDate = new LanguageData();
-        LanguageManager._instand.ReadCustomInfo(GameManager._ins.languageId, languageDate);
-        followtheline.GetComponent<MeshRenderer>().material.mainTexture = Resources.Load(languageDate.Hint1, typeof(Texture)) as Texture;
-        avoidtheedges.GetComponent<MeshRenderer>().material.mainTexture = Resources.Load(languageDate.Hint2) as Texture;
-        press.GetComponent<MeshRenderer>().material.mainTexture = Resources.Load(languageDate.Hint3) as Texture;
+        languageData = new LanguageData();
+        LanguageManager._instand.ReadCustomInfo(GameManager._ins.languageId, languageData);
+        followtheline.GetComponent<MeshRenderer>().material.mainTexture = Resources.Load(languageData.Hint1, typeof(Texture)) as Texture;
+        avoidtheedges.GetComponent<MeshRenderer>().material.mainTexture = Resources.Load(languageData.Hint2) as Texture;
+        press.GetComponent<MeshRenderer>().material.mainTexture = Resources.Load(languageData.Hint3) as Texture;
     }
 
     public void PlayerInfo()

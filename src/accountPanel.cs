@@ -30,7 +30,7 @@ public class accountPanel : MonoBehaviour
     bool newobstacleEffectOpen;
 
     GameObject newPersonalDistanceEffect;
-    LanguageData languageDate;
+    LanguageData languageData;
     Text distanceheadline;
     Text totaldistanceheadline;
     Text personalbestheadline;
@@ -128,19 +128,19 @@ public class accountPanel : MonoBehaviour
 
     public void initLanguage()
     {
-        languageDate = new LanguageData();
-        LanguageManager._instand.ReadCustomInfo(GameManager._ins.languageId, languageDate);
+        languageData = new LanguageData();
+        LanguageManager._instand.ReadCustomInfo(GameManager._ins.languageId, languageData);
         distanceheadline = GameObject.Find("distanceheadline").GetComponent<Text>();
         totaldistanceheadline = GameObject.Find("totaldistanceheadline").GetComponent<Text>();
         personalbestheadline = GameObject.Find("personalbestheadline").GetComponent<Text>();
         TRYAGAIN = GameObject.Find("TRYAGAIN").GetComponent<Text>();
         nextlevel = GameObject.Find("nextlevel").GetComponent<Text>();
 
-        distanceheadline.text = languageDate.Hint7;
-        totaldistanceheadline.text = languageDate.Hint5;
-        personalbestheadline.text = languageDate.Hint6;
-        TRYAGAIN.text = languageDate.Hint9;
-        nextlevel.text = languageDate.Hint8;
+        distanceheadline.text = languageData.Hint7;
+        totaldistanceheadline.text = languageData.Hint5;
+        personalbestheadline.text = languageData.Hint6;
+        TRYAGAIN.text = languageData.Hint9;
+        nextlevel.text = languageData.Hint8;
     }
 
     /// <summary>

@@ -8,10 +8,10 @@ public class canvasSetPanel : MonoBehaviour
     Button closeBtn;
     private Button languageBtn;
     private Slider musicSlider;
-    private LanguageData languageDate;
+    private LanguageData languageData;
     private Text languageText;
 
-    private bool fristInit = true;
+    private bool firstInit = true;
 
     void Start()
     {
@@ -22,11 +22,11 @@ public class canvasSetPanel : MonoBehaviour
         EventTriggerListener.Get(languageBtn.gameObject).onClick = OnClick;
         EventTriggerListener.Get(closeBtn.gameObject).onClick = OnClick;
 
-        if (fristInit)
+        if (firstInit)
         {
             // Defaults to volume 0.3 when none has been saved.
             musicSlider.value = PlayerPrefs.GetFloat("musicSlider", 0.3f);
-            fristInit = false;
+            firstInit = false;
         }
         else
         {
@@ -45,10 +45,10 @@ public class canvasSetPanel : MonoBehaviour
 
     public void initLanguage()
     {
-        languageDate = new LanguageData();
-        LanguageManager._instand.ReadCustomInfo(GameManager._ins.languageId, languageDate);
+        languageData = new LanguageData();
+        LanguageManager._instand.ReadCustomInfo(GameManager._ins.languageId, languageData);
         languageText = GameObject.Find("languageText").GetComponent<Text>();
-        languageText.text = languageDate.Name;
+        languageText.text = languageData.Name;
     }
 
     public void ChangeLanguage()
@@ -57,10 +57,10 @@ public class canvasSetPanel : MonoBehaviour
         // refreshed last.
         GameManager._ins.changeLanguage();
 
-        languageDate = new LanguageData();
-        LanguageManager._instand.ReadCustomInfo(GameManager._ins.languageId, languageDate);
+        languageData = new LanguageData();
+        LanguageManager._instand.ReadCustomInfo(GameManager._ins.languageId, languageData);
         languageText = GameObject.Find("languageText").GetComponent<Text>();
-        languageText.text = languageDate.Name;
+        languageText.text = languageData.Name;
         BattleClass._ins.initLanguage();
     }
 

@@ -11,7 +11,7 @@ public class musicBG : MonoBehaviour {
 
     public Slider musicSlider;
 
-    bool fristInit = true;
+    bool firstInit = true;
 
 
      void Awake()
@@ -24,12 +24,12 @@ public class musicBG : MonoBehaviour {
     void Start()
     {
         audioSource = GetComponent<AudioSource>();
-        if (fristInit)
+        if (firstInit)
         {
             // A first launch with no saved "musicSlider" value plays at 0.3.
             audioSource.volume = PlayerPrefs.GetFloat("musicSlider", 0.3f);
 
-            fristInit = false;
+            firstInit = false;
         }
         else
         {

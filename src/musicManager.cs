@@ -20,7 +20,7 @@ public class musicManager : MonoBehaviour {
 
     public static musicManager _ins;
 
-    bool fristInit = true;
+    bool firstInit = true;
 
 
      void Awake()
@@ -31,12 +31,12 @@ public class musicManager : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        if (fristInit)
+        if (firstInit)
         {
             // Until a "musicSlider" volume is saved, effects play at 0.3.
             audioSource.volume = PlayerPrefs.GetFloat("musicSlider", 0.3f);
 
-            fristInit = false;
+            firstInit = false;
         }
         else
         {

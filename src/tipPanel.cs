@@ -7,7 +7,7 @@ public class tipPanel : MonoBehaviour
     Button playVideo;
     Button clearButton;
     int i = 5;
-    LanguageData languageDate;
+    LanguageData languageData;
     Text ONEMORETRY;
 
     /// <summary>
@@ -30,10 +30,10 @@ public class tipPanel : MonoBehaviour
 
     public void initLanguage()
     {
-        languageDate = new LanguageData();
-        LanguageManager._instand.ReadCustomInfo(GameManager._ins.languageId, languageDate);
+        languageData = new LanguageData();
+        LanguageManager._instand.ReadCustomInfo(GameManager._ins.languageId, languageData);
         ONEMORETRY = GameObject.Find("ONEMORETRY").GetComponent<Text>();
-        ONEMORETRY.text = languageDate.Hint4;
+        ONEMORETRY.text = languageData.Hint4;
 
     }
     protected void OnClick(GameObject sender)
