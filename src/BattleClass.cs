@@ -13,7 +13,7 @@ public class BattleClass : MonoBehaviour
     public int curCustomID;
     public float currentDistance;
     private float timer;
-    private int AdvtismentCount;
+    private int AdvertisementCount;
     public GameObject invincible;
     public GameObject invinciblePanel;
     private float invincibleTimer;
@@ -23,7 +23,7 @@ public class BattleClass : MonoBehaviour
     public bool invincibleStarting;
     public static BattleClass _ins;
     private Transform playerTransform;
-    private Transform senceBg;
+    private Transform sceneBg;
     private GameObject roadBlockStart;
     private GameObject roadBlockOne;
     private GameObject roadBlockTwo;
@@ -78,7 +78,7 @@ public class BattleClass : MonoBehaviour
         // Accumulated distance carries across runs and is only reset when a level is passed.
         currentAmassDis = PlayerPrefs.GetFloat("currentAmassDis");
         currentDistance = 0;
-        AdvtismentCount = 1;
+        AdvertisementCount = 1;
         UIManager._ins.ShowUI(UIManager._ins.battleSetPanel);
         UIManager._ins.ShowUI(UIManager._ins.battlePanel);
             GameObject roadBlockStartChild = roadPool._ins.GetPool(res[0], roadBlockStart.transform);//生成开始模块
@@ -319,21 +319,21 @@ public class BattleClass : MonoBehaviour
         
     }
 
-    IEnumerator DestoryRoad(GameObject go)
+    IEnumerator DestroyRoad(GameObject go)
     {
         yield return new WaitForSeconds(3);
         go.SetActive(false);
     }
     /// <summary>
-    /// At most one ad prompt per battle, since AdvtismentCount starts at 1, and only if an
+    /// At most one ad prompt per battle, since AdvertisementCount starts at 1, and only if an
     /// interstitial is already loaded; otherwise go straight to the results panels.
     /// </summary>
     public void PlayAdTip()//显示tip广告
     {
-        if (AdvtismentCount > 0 && InterstitialAdmob._ins.interstitial.IsLoaded())
+        if (AdvertisementCount > 0 && InterstitialAdmob._ins.interstitial.IsLoaded())
         {
             UIManager._ins.ShowUI(UIManager._ins.tipPanel);
-            AdvtismentCount--;
+            AdvertisementCount--;
         }
         else
         {

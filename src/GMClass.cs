@@ -7,7 +7,7 @@ public class GameManager : MonoBehaviour
     public static GameManager _ins;
     public GameSaved gameSaved = new GameSaved();
     public int level;
-    private CustomData aaa;
+    private CustomData customData;
     public int languageId;
     private GameObject roadPool;
 

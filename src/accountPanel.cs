@@ -212,7 +212,7 @@ public class accountPanel : MonoBehaviour
         }
     }
 
-    IEnumerator waitaaa()
+    IEnumerator DelayPlayStart()
     {
         yield return new WaitForSeconds(0.5f);
         musicManager._ins.PlayClip(musicManager._ins.start);
@@ -223,7 +223,7 @@ public class accountPanel : MonoBehaviour
     /// A rate of zero means the count-up rate is not yet computed. It is set on the first Update.
     /// </summary>
     float rate;
-    float speedTimer = 15;
+    float currentDistanceSpeed = 15;
     public bool isStartcurrentDistance;
     private float startValue;
     public bool isStartpersonalBest;
@@ -249,7 +249,7 @@ public class accountPanel : MonoBehaviour
         }
         if (isStartcurrentDistance)
         {
-            startValue += Time.deltaTime * speedTimer * rate;
+            startValue += Time.deltaTime * currentDistanceSpeed * rate;
             if (startValue > BattleClass._ins.currentDistance)
             {
                 isStartcurrentDistance = false;
@@ -328,12 +328,12 @@ public class accountPanel : MonoBehaviour
         CustomManager._instand.ReadCustomInfo(BattleClass._ins.curCustomID, resShowData);
         // res needs an entry at Level + 6 with a matching prefab under Resources/RoadBlock, or
         // Instantiate receives null.
-        GameObject MyStar = Instantiate(Resources.Load("RoadBlock/" + BattleClass._ins.res[resShowData.Level + 6]), pos, Quaternion.Euler(0f, 0f, -6.496f)) as GameObject;
+        GameObject roadBlock = Instantiate(Resources.Load("RoadBlock/" + BattleClass._ins.res[resShowData.Level + 6]), pos, Quaternion.Euler(0f, 0f, -6.496f)) as GameObject;
         Debug.Log(BattleClass._ins.curCustomID);
-        MyStar.transform.SetParent(goTransform);
+        roadBlock.transform.SetParent(goTransform);
         // Scale and position are set after SetParent, so both are relative to goTransform.
-        MyStar.transform.localScale = new Vector3(0.248f, 0.248f, 0.248f);
-        MyStar.transform.localPosition = new Vector3(-1.372f, 0.922f, -0.756f);
+        roadBlock.transform.localScale = new Vector3(0.248f, 0.248f, 0.248f);
+        roadBlock.transform.localPosition = new Vector3(-1.372f, 0.922f, -0.756f);
     }
 
     public void GreatEndRoad()
