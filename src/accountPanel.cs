@@ -22,8 +22,7 @@ public class accountPanel : MonoBehaviour
     Image newObstacle;
     GameObject nextGoTransform;
     /// <summary>
-    /// Spawn point handed to GreatRoad, which reapplies the same numbers as local coordinates after
-    /// parenting.
+    /// Spawn point handed to GreatRoad, which reapplies it as local coordinates after parenting.
     /// </summary>
     Vector3 pos = new Vector3(-1.372f, 0.922f, -0.756f);
     GameObject newobstacleEffect;
@@ -293,8 +292,8 @@ public class accountPanel : MonoBehaviour
             newObstacleComplete.text = (int)newObstacleCompleteStartValue + "%";
             // The fill drains as progress rises. At 0 the effect fires once, guarded by
             // newobstacleEffectOpen.
-            newObstacle.GetComponent<Image>().fillAmount = 1 - newObstacleCompleteStartValue / 100;
-            if (newObstacle.GetComponent<Image>().fillAmount <= 0 && newobstacleEffectOpen)
+            newObstacle.fillAmount = 1 - newObstacleCompleteStartValue / 100;
+            if (newObstacle.fillAmount <= 0 && newobstacleEffectOpen)
             {
                 newobstacleEffect.SetActive(true);
                 musicManager._ins.PlayClip(musicManager._ins.gameOver);
@@ -333,7 +332,7 @@ public class accountPanel : MonoBehaviour
         roadBlock.transform.SetParent(goTransform);
         // Scale and position are set after SetParent, so both are relative to goTransform.
         roadBlock.transform.localScale = new Vector3(0.248f, 0.248f, 0.248f);
-        roadBlock.transform.localPosition = new Vector3(-1.372f, 0.922f, -0.756f);
+        roadBlock.transform.localPosition = pos;
     }
 
     public void GreatEndRoad()
